@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace PathCreation.Examples
+{
+    /// <summary>
+    /// Unity adds a PathCreator when this component is added and blocks removing that PathCreator
+    /// while this component remains.
+    /// </summary>
+    [RequireComponent(typeof(PathCreator))]
+    public class GeneratePathExample : MonoBehaviour
+    {
+        public bool closedLoop = true;
+        public Transform[] waypoints;
+    }
+}

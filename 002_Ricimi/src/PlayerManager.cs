@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public partial class PlayerManager : Singleton<PlayerManager>
+{
+    public static Transform PlayerTrans { get => _instance._player; }
+
+    /// <summary>
+    /// Replaces any earlier player. The singleton must already be awake.
+    /// </summary>
+    public static void SetPlayerTransform(Transform player)
+    {
+        _instance._player = player;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Ricimi
+{
+    public class MusicManager : MonoBehaviour
+    {
+        public void SwitchMusic()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+namespace Ricimi
+{
+    public class SoundManager : MonoBehaviour
+    {
+        public void SwitchSound()
+        {
+        }
+    }
+}
