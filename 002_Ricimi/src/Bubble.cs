@@ -12,6 +12,10 @@ public partial class Bubble : MonoBehaviour
 
     public Vector3 _initialDir;
 
+    public SpriteRenderer _spriteRenderer;
+    public Animator _animator;
+    public PathMovement _pathMovement;
+
     public Color CurrentColor { get => _spriteRenderer.color; }
     
     /// <summary>

@@ -12,6 +12,9 @@ public partial class BubbleManager : Singleton<BubbleManager>
     public Color _successColor;
     public Color _errorColor;
 
+    public Bubble _bubble;
+    public Bubble _invertGravityBubble;
+
     public static Color InitialColor { get => _instance._initialColor; }
     public static Color GoalColor { get => _instance._goalColor; }
     public static Color SuccessColor { get => _instance._successColor; }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public partial class ChangeSceneManager : Singleton<ChangeSceneManager>
 {
@@ -9,6 +10,8 @@ public partial class ChangeSceneManager : Singleton<ChangeSceneManager>
     public float fadeSpeed;
     [SerializeField]
     public float middleDuration;
+    [SerializeField]
+    public Image _backGround;
     public Color myClear;
 
     /// <summary>

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class PlayerManager : Singleton<PlayerManager>
 {
+    [SerializeField]
+    protected Transform _player;
+
     public static Transform PlayerTrans { get => _instance._player; }
 
     /// <summary>

@@ -8,6 +8,9 @@ public abstract class SwitchableObject : MonoBehaviour
     [SerializeField]
     protected BoxCollider2D _boxCollider;
 
+    [SerializeField]
+    protected SpriteRenderer _spriteRenderer;
+
     /// <summary>
     /// Applies the serialized starting state so visuals and colliders match it from the first
     /// frame.

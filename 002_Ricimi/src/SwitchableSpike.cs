@@ -3,6 +3,16 @@ using UnityEngine;
 
 public partial class SwitchableSpike : SwitchableObject
 {
+    [SerializeField]
+    protected Sprite _onSprite;
+
+    [SerializeField]
+    protected Sprite _offSprite;
+
+    // Seconds of real time that the spikes stay on.
+    [SerializeField]
+    protected float _activateTime;
+
     /// <summary>
     /// Even when starting active, the spikes start with the off sprite and a disabled collider.
     /// Only Turn enables the collider.

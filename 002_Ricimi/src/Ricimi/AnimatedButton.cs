@@ -1,10 +1,13 @@
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace Ricimi
 {
     public partial class AnimatedButton : UIBehaviour, IPointerDownHandler
     {
+        public class ButtonClickedEvent : UnityEvent { }
+
         public bool interactable;
 
         private ButtonClickedEvent m_onClick = new ButtonClickedEvent();

@@ -2,11 +2,14 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using UnityEngine.Events;
 
 namespace Ricimi
 {
     public partial class TintedButton : UIBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerUpHandler, IPointerDownHandler
     {
+        public class ButtonClickedEvent : UnityEvent { }
+
         private ButtonClickedEvent m_onClick = new ButtonClickedEvent();
 
         // Public event property that can be accessed from the editor

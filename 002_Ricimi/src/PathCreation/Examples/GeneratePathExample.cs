@@ -8,7 +8,7 @@ namespace PathCreation.Examples
     [RequireComponent(typeof(PathCreator))]
     public class GeneratePathExample : MonoBehaviour
     {
-        public bool closedLoop;
+        public bool closedLoop = true;
         public Transform[] waypoints;
     }
 }

@@ -9,6 +9,6 @@ namespace PathCreation.Examples
     {
         public PathCreator pathCreator;
         public EndOfPathInstruction endOfPathInstruction;
-        public float speed;
+        public float speed = 5;
     }
 }

@@ -7,7 +7,7 @@ namespace PathCreation.Examples
     {
         public GameObject prefab;
         public GameObject holder;
-        public float spacing;
+        public float spacing = 3;
 
         protected override void PathUpdated()
         {
