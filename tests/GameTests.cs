@@ -186,10 +186,11 @@ public class ManagerTests : SceneTest
 
 public class PauseMenuTests : SceneTest
 {
-    readonly PauseMenu menu = Add<PauseMenu>();
+    readonly PauseMenu menu;
 
     public PauseMenuTests()
     {
+        menu = Add<PauseMenu>();
         menu.pauseMenuUI = new GameObject("Pause UI");
         menu.pauseMenuUI.SetActive(false);
     }
