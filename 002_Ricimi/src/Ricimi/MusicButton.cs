@@ -15,7 +15,7 @@ namespace Ricimi
 
         public void ToggleSprite()
         {
-            GetComponent<SpriteSwapper>().SwapSprite();
+            GetComponent<SpriteSwapper>().SwapSprite("musicEnabled");
         }
     }
 }

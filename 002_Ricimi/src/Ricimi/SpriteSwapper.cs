@@ -13,10 +13,11 @@ namespace Ricimi
             
         }
 
-        public void SwapSprite()
+        public void SwapSprite(string key = "soundsEnabled")
         {
-            // Reads soundsEnabled. An unset key reads as 0 and shows the disabled sprite.
-            if (PlayerPrefs.GetInt("soundsEnabled") == 1)
+            // Reads the setting that its button toggles: soundsEnabled unless the button names
+            // another. An unset key reads as 0 and shows the disabled sprite.
+            if (PlayerPrefs.GetInt(key) == 1)
             {
                 GetComponent<Image>().sprite = enabledSprite;
             }
