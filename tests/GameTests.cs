@@ -113,14 +113,7 @@ public class ManagerTests : SceneTest
         Assert.Equal(0.4f, manager.transform.localPosition.z, 5);
 
         ChangeSceneManager.ChangeScene("Level2");
-        var alphas = new List<float> { image.color.a };
-        var scenes = new List<string>();
-        for (int i = 0; i < 9; i++)
-        {
-            Host.RunFrames(1, Frame);
-            alphas.Add(image.color.a);
-            scenes.Add(SceneManager.GetActiveScene().name);
-        }
+        var (alphas, scenes) = Watch(image, 9);
 
         // Full cover is reached on frame 3; the scene loads on frame 5, and the hold ends on frame 6.
         Assert.Equal(new[] { 0.25f, 0.5f, 0.75f, 1, 1, 1, 0.5f, 0.25f, 0, 0 }, alphas);

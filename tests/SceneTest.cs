@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is global, as in Unity, so tests run one at a time.
@@ -30,6 +32,20 @@ public abstract class SceneTest
         for (Type type = target.GetType(); ; type = type.BaseType)
             if (type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo field)
                 return field;
+    }
+
+    // Runs frames one at a time, noting the image's alpha (first before them) and the active scene.
+    protected static (List<float>, List<string>) Watch(Image image, int frames)
+    {
+        var alphas = new List<float> { image.color.a };
+        var scenes = new List<string>();
+        for (int i = 0; i < frames; i++)
+        {
+            Host.RunFrames(1, Frame);
+            alphas.Add(image.color.a);
+            scenes.Add(SceneManager.GetActiveScene().name);
+        }
+        return (alphas, scenes);
     }
 
     protected static T Add<T>(string name = "Object") where T : Component => new GameObject(name).AddComponent<T>();

@@ -254,14 +254,7 @@ public class SceneTransitionTests : SceneTest
         Assert.Equal(32767, canvas.sortingOrder);
 
         Image image = overlay.GetComponent<Image>();
-        var alphas = new List<float> { image.color.a };
-        var scenes = new List<string>();
-        for (int i = 0; i < 8; i++)
-        {
-            Host.RunFrames(1, Frame);
-            alphas.Add(image.color.a);
-            scenes.Add(SceneManager.GetActiveScene().name);
-        }
+        var (alphas, scenes) = Watch(image, 8);
         Assert.Equal(new[] { 0.25f, 0.5f, 0.75f, 1, 0.75f, 0.5f, 0.25f, 0, 0 }, alphas);
         Assert.Equal(new[] { "Test", "Test", "Test", "Test", "Level3" }, scenes.GetRange(0, 5));
         Assert.True(overlay != null);
