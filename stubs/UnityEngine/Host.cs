@@ -278,7 +278,7 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public Scene(string name, int buildIndex)
+        internal Scene(string name, int buildIndex)
         {
             this.name = name;
             this.buildIndex = buildIndex;

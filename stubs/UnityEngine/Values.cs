@@ -109,7 +109,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out int value) ? value : defaultValue;
+        public static int GetInt(string key) => ints.TryGetValue(key, out int value) ? value : 0;
         public static void SetInt(string key, int value) => ints[key] = value;
     }
 
