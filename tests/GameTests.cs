@@ -343,6 +343,29 @@ public class SwitchableTests : SceneTest
     }
 
     [Fact]
+    public void SpikeTimerEndsWithTheActivationThatStartedIt()
+    {
+        var spike = Make<SwitchableSpike>(false);
+        Set(spike, "_activateTime", 3 * Frame);
+        Host.RunFrames(1, Frame);
+        spike.Turn(true);
+        Host.RunFrames(1, Frame);
+        spike.Turn(false);
+        Host.RunFrames(3, Frame);
+        Assert.False(Collider(spike).enabled);
+
+        spike.Turn(true);
+        Host.RunFrames(2, Frame);
+        spike.Turn(true);
+        Host.RunFrames(1, Frame);
+        Assert.True(Collider(spike).enabled);
+        Host.RunFrames(2, Frame);
+        Assert.False(Collider(spike).enabled);
+        Host.RunFrames(4, Frame);
+        Assert.False(Collider(spike).enabled);
+    }
+
+    [Fact]
     public void SpikeThatStartsActiveStartsOffWithItsTimerRunning()
     {
         var spike = Make<SwitchableSpike>(true);

@@ -13,6 +13,9 @@ public partial class SwitchableSpike : SwitchableObject
     [SerializeField]
     protected float _activateTime;
 
+    // The timer of the latest activation; any later Turn stops it.
+    private Coroutine _spikeTimer;
+
     /// <summary>
     /// Even when starting active, the spikes start with the off sprite and a disabled collider.
     /// Only Turn enables the collider.
@@ -25,7 +28,7 @@ public partial class SwitchableSpike : SwitchableObject
         _boxCollider.isTrigger = _activate ? true : false;
 
         if(_activate == true)
-            StartCoroutine(StartSpikeTimer());
+            _spikeTimer = StartCoroutine(StartSpikeTimer());
     }
 
 
@@ -47,6 +50,9 @@ public partial class SwitchableSpike : SwitchableObject
 
     public override void Turn(bool activate)
     {
+        if (_spikeTimer != null)
+            StopCoroutine(_spikeTimer);
+
         _spriteRenderer.sprite = activate == true ? _onSprite : _offSprite;
 
         _boxCollider.isTrigger = activate == true ? true : false;
@@ -56,8 +62,8 @@ public partial class SwitchableSpike : SwitchableObject
         _activate = activate;
 
         // Each activation starts its own timer. After _activateTime real seconds, unaffected by
-        // timeScale, Switch flips the state.
+        // timeScale, Switch turns the spikes off.
         if (_activate == true)
-            StartCoroutine(StartSpikeTimer());
+            _spikeTimer = StartCoroutine(StartSpikeTimer());
     }
 }

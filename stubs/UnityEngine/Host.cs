@@ -87,6 +87,12 @@ namespace UnityEngine
             return coroutine;
         }
 
+        internal static void StopCoroutine(Coroutine coroutine)
+        {
+            coroutine.done = true;
+            routines.Remove(coroutine);
+        }
+
         // Runs a coroutine to its next yield and notes what it waits for.
         static void Step(Coroutine coroutine)
         {

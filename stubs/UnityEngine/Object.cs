@@ -119,6 +119,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine) => Host.StartCoroutine(this, routine);
+        public void StopCoroutine(Coroutine routine) => Host.StopCoroutine(routine);
     }
 
     public class Transform : Component
