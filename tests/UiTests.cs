@@ -18,9 +18,9 @@ public class ButtonTests : SceneTest
         var button = Add<AnimatedButton>();
         button.onClick.AddListener(() => clicks++);
         ((IPointerDownHandler)button).OnPointerDown(pointer);
-        Assert.Equal(0, clicks);
+        Assert.Equal(1, clicks);
 
-        button.interactable = true;
+        button.interactable = false;
         ((IPointerDownHandler)button).OnPointerDown(pointer);
         Assert.Equal(1, clicks);
     }

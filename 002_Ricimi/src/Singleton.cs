@@ -48,6 +48,11 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
     }
 
+    protected virtual void OnDestroy()
+    {
+        SceneManager.sceneUnloaded -= OnSceneUnloaded;
+    }
+
     /// <summary>
     /// Destroys the current instance's object and clears the reference so another object can
     /// register.

@@ -8,7 +8,7 @@ namespace Ricimi
     {
         public class ButtonClickedEvent : UnityEvent { }
 
-        public bool interactable;
+        public bool interactable = true;
 
         private ButtonClickedEvent m_onClick = new ButtonClickedEvent();
 

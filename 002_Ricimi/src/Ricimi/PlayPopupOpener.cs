@@ -13,7 +13,7 @@ namespace Ricimi
             if (popupPrefab != null)
             {
                 var canvas = GameObject.Find("Canvas");
-                m_canvas = canvas.GetComponent<Canvas>();
+                m_canvas = canvas != null ? canvas.GetComponent<Canvas>() : null;
                 if (m_canvas != null)
                 {
                     var popupObject = Instantiate(popupPrefab);
