@@ -33,8 +33,7 @@ public partial class BubbleManager : Singleton<BubbleManager>
 
         // Any non-initial color reports a status: only the goal color passes true and also fires
         // OnSuccess. Every other color passes false.
-        Color goal = GoalColor;
-        if (bubble.CurrentColor == goal)
+        if (bubble.CurrentColor == GoalColor)
         {
             OnChangeStatus?.Invoke(true);
             OnSuccess?.Invoke();

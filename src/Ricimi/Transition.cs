@@ -21,20 +21,19 @@ namespace Ricimi
 
         IEnumerator makeImage(string level, float duration, Color fadeColor)
         {
-            GameObject o = gameObject;
-            Canvas c = o.AddComponent<Canvas>();
-            c.renderMode = RenderMode.ScreenSpaceOverlay;
+            Canvas canvas = gameObject.AddComponent<Canvas>();
+            canvas.renderMode = RenderMode.ScreenSpaceOverlay;
             // 32767 is the highest sortingOrder, drawing this overlay above every other canvas.
-            c.sortingOrder = 32767;
+            canvas.sortingOrder = 32767;
             // Starts from fadeColor's own alpha. A color already at alpha 1 skips straight to
             // loading.
-            o.AddComponent<Image>().color = fadeColor;
-            while (o.GetComponent<Image>().color.a < 1)
+            gameObject.AddComponent<Image>().color = fadeColor;
+            while (gameObject.GetComponent<Image>().color.a < 1)
             {
-                Color tempColor = o.GetComponent<Image>().color;
+                Color tempColor = gameObject.GetComponent<Image>().color;
                 tempColor.a += Time.deltaTime / duration;
 
-                o.GetComponent<Image>().color = tempColor;
+                gameObject.GetComponent<Image>().color = tempColor;
                 yield return null;
             }
 
@@ -43,16 +42,16 @@ namespace Ricimi
             SceneManager.LoadScene(level);
 
             // Fades out at the same rate. A zero duration ends each loop in a single frame.
-            while (o.GetComponent<Image>().color.a > 0)
+            while (gameObject.GetComponent<Image>().color.a > 0)
             {
-                Color tempColor = o.GetComponent<Image>().color;
+                Color tempColor = gameObject.GetComponent<Image>().color;
                 tempColor.a -= Time.deltaTime / duration;
-                o.GetComponent<Image>().color = tempColor;
+                gameObject.GetComponent<Image>().color = tempColor;
 
                 yield return null;
             }
             yield return null;
-            Destroy(o);
+            Destroy(gameObject);
         }
     }
 }
