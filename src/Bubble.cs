@@ -1,7 +1,7 @@
 using UnityEngine;
 using PathCreation;
 
-public partial class Bubble : MonoBehaviour
+public class Bubble : MonoBehaviour
 {
     public float _impulseForce;
     public string _unbounceTag;

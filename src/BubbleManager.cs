@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class BubbleManager : Singleton<BubbleManager>
+public class BubbleManager : Singleton<BubbleManager>
 {
     public static Action<bool> OnChangeStatus;
     public static Action OnSuccess;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public partial class ChangeSceneManager : Singleton<ChangeSceneManager>
+public class ChangeSceneManager : Singleton<ChangeSceneManager>
 {
     [SerializeField]
     public float fadeSpeed;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PlayerManager : Singleton<PlayerManager>
+public class PlayerManager : Singleton<PlayerManager>
 {
     [SerializeField]
     protected Transform _player;

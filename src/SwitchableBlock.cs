@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SwitchableBlock : SwitchableObject
+public class SwitchableBlock : SwitchableObject
 {
     public override void Turn(bool activate)
     {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SwitchableBridge : SwitchableObject
+public class SwitchableBridge : SwitchableObject
 {
     /// <summary>
     /// While off, the bridge is both invisible and without collision.

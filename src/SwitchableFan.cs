@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SwitchableFan : SwitchableObject
+public class SwitchableFan : SwitchableObject
 {
     /// <summary>
     /// While off, the fan hides its sprite and its collider takes no contacts.

@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-public partial class SwitchableSpike : SwitchableObject
+public class SwitchableSpike : SwitchableObject
 {
     [SerializeField]
     protected Sprite _onSprite;

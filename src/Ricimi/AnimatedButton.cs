@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 
 namespace Ricimi
 {
-    public partial class AnimatedButton : UIBehaviour, IPointerDownHandler
+    public class AnimatedButton : UIBehaviour, IPointerDownHandler
     {
         public class ButtonClickedEvent : UnityEvent { }
 

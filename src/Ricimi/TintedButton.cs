@@ -6,7 +6,7 @@ using UnityEngine.Events;
 
 namespace Ricimi
 {
-    public partial class TintedButton : UIBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerUpHandler, IPointerDownHandler
+    public class TintedButton : UIBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerUpHandler, IPointerDownHandler
     {
         public class ButtonClickedEvent : UnityEvent { }
 
